@@ -25,10 +25,10 @@ public struct Primitive
 
     private static Primitive FromBoolean(bool value) => value ? "True" : "False";
 
-    private bool IsNumber => decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+    private bool ReadsAsNumber(out decimal number) => decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 
     // Text that is no number counts as 0.
-    private decimal Number => decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out decimal number) ? number : 0;
+    private decimal Number => ReadsAsNumber(out decimal number) ? number : 0;
 
     public static bool ConvertToBoolean(Primitive value) => string.Equals(value.text, "True", System.StringComparison.OrdinalIgnoreCase);
 
@@ -44,7 +44,7 @@ public struct Primitive
 
     // Adds two numbers; joins the texts otherwise.
     public static Primitive operator +(Primitive a, Primitive b) =>
-        a.IsNumber && b.IsNumber ? FromNumber(a.Number + b.Number) : a.ToString() + b.ToString();
+        a.ReadsAsNumber(out decimal x) && b.ReadsAsNumber(out decimal y) ? FromNumber(x + y) : a.ToString() + b.ToString();
 
     public static Primitive operator *(Primitive a, Primitive b) => FromNumber(a.Number * b.Number);
 
@@ -59,7 +59,7 @@ public struct Primitive
     public static Primitive operator >=(Primitive a, Primitive b) => FromBoolean(a.Number >= b.Number);
 
     public static Primitive operator ==(Primitive a, Primitive b) =>
-        FromBoolean(a.IsNumber && b.IsNumber ? a.Number == b.Number : a.ToString() == b.ToString());
+        FromBoolean(a.ReadsAsNumber(out decimal x) && b.ReadsAsNumber(out decimal y) ? x == y : a.ToString() == b.ToString());
 
     public static Primitive operator !=(Primitive a, Primitive b) => FromBoolean(!ConvertToBoolean(a == b));
 
